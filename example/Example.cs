@@ -33,7 +33,8 @@ public static class Example
         var buttonPanel = Make(mainPanel);
         var editorPanel = Make(mainPanel);
         editor = Make(editorPanel).AddComponent<TMP_InputField>();
-        editor.textComponent = Make<TextMeshProUGUI>(editor.gameObject);
+        var editorText = Make<TextMeshProUGUI>(editor.gameObject);
+        editor.textComponent = editorText;
         symbolTable = Make(mainPanel);
         symbolTableText = Make<TextMeshProUGUI>(symbolTable);
         title = Make<Text>(mainPanel);
@@ -81,17 +82,17 @@ public static class Example
         theme.terminalText = terminal;
         theme.terminalInput = terminalField;
         theme.inputField = editor;
-        theme.editorText = (TextMeshProUGUI)editor.textComponent;
+        theme.editorText = editorText;
         theme.editorScrollViewText = symbolTableText;
 
         var compile = Button<Compile>("compile");
-        compile.uGUI = theme.editorText;
+        compile.uGUI = editorText;
         compile.OutputPanel = output;
         var run = Button<Run>("run");
-        run.uGUI = theme.editorText;
+        run.uGUI = editorText;
         run.OutputPanel = output;
         var save = Button<SaveFile>("save");
-        save.uGUI = theme.editorText;
+        save.uGUI = editorText;
         var clearEditor = Button<ClearEditor>("clearEditor");
         clearEditor.inputField = editor;
         var clearOutput = Button<ClearOutput>("clearOutput");
