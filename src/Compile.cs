@@ -40,11 +40,12 @@ public class Compile : MonoBehaviour
         // build before gcc.
         cmdsi.Arguments = "/C cd " + Application.dataPath + "/Resources" + " && flex kLex.l && bison -dy kYacc.y && gcc lex.yy.c y.tab.c -o hello.exe";
 
-        Process cmd = Process.Start(cmdsi);
-        // Reads to the end of stdout before stderr and waits for exit, so the UI freezes until the
-        // whole build ends.
+        using Process cmd = Process.Start(cmdsi);
+        // Reads stderr alongside stdout, so neither pipe can fill and stall the build, and waits for
+        // exit, so the UI freezes until the whole build ends.
+        var stderrRead = cmd.StandardError.ReadToEndAsync();
         var stdout = cmd.StandardOutput.ReadToEnd();
-        var stderr = cmd.StandardError.ReadToEnd();
+        var stderr = stderrRead.Result;
         cmd.WaitForExit();
 
         // Output is appended, so the results of earlier builds stay in the panel until it is

@@ -43,11 +43,12 @@ public class Run : MonoBehaviour
         // a compile.
         cmdsi.Arguments = "/C cd "+ Application.dataPath + "/Resources" + " && " + "hello.exe";
 
-        Process cmd = Process.Start(cmdsi);
-        // Stdout is read to the end before stderr, so a child that fills the stderr pipe first can
-        // stall this read.
+        using Process cmd = Process.Start(cmdsi);
+        // Stderr is read alongside stdout, so a child that fills the stderr pipe first cannot stall
+        // this read.
+        var stderrRead = cmd.StandardError.ReadToEndAsync();
         var stdout = cmd.StandardOutput.ReadToEnd();
-        var stderr = cmd.StandardError.ReadToEnd();
+        var stderr = stderrRead.Result;
         cmd.WaitForExit();
 
         OutputPanel.text += stdout;

@@ -45,9 +45,10 @@ public class SubmitTerminal : MonoBehaviour
         // A null TerminalCommands concatenates as empty, leaving only the cd.
         cmdsi.Arguments = "/C cd " + Application.dataPath + "/Resources " + TerminalCommands;
 
-        Process cmd = Process.Start(cmdsi);
+        using Process cmd = Process.Start(cmdsi);
+        var stderrRead = cmd.StandardError.ReadToEndAsync();
         var stdout = cmd.StandardOutput.ReadToEnd();
-        var stderr = cmd.StandardError.ReadToEnd();
+        var stderr = stderrRead.Result;
         cmd.WaitForExit();
 
         OutputPanel.text += stdout;

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -65,5 +67,10 @@ void main()
 
         Object.FindObjectOfType<SubmitTerminal>().TerminalText.text = "echo one\necho two";
         Assert.EndsWith(">>> echo one\necho two\none\ntwo\n> \n", Play("submit"));
+
+        // A command that fills the stderr pipe still finishes.
+        var flood = Task.Run(() => Play("> seq 30000 1>&2"));
+        Assert.True(flood.Wait(TimeSpan.FromSeconds(30)));
+        Assert.EndsWith("29999\n30000\n> \n", flood.Result);
     }
 }
