@@ -15,8 +15,6 @@ public class GameManager : MonoBehaviour
     {
         // The output view starts hidden and is shown again only by EditorOutput.
         outputScrollView.SetActive(false);
-        // This value is never used.
-        string folderPath = Application.dataPath;
         // Starts the editor with an empty main function template.
         inputField.text = "void main()\n{\n\t\n}";
     }
